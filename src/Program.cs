@@ -11,9 +11,9 @@ namespace DOSBoxLauncher
         public static string assembPath = new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
         /// <summary>
         /// AbsolutePath keeps URI escaping, so spaces come back as %20 and are turned back into
-        /// spaces here; no other escape sequence is decoded.
+        /// spaces here, along with every other escape sequence.
         /// </summary>
-        public static string gamePath = Path.GetDirectoryName(assembPath).Replace("%20", " ");
+        public static string gamePath = Uri.UnescapeDataString(Path.GetDirectoryName(assembPath));
         /// <summary>
         /// This relative path resolves against the current working directory, not against gamePath.
         /// </summary>
