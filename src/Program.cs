@@ -15,9 +15,9 @@ namespace DOSBoxLauncher
         /// </summary>
         public static string gamePath = Uri.UnescapeDataString(Path.GetDirectoryName(assembPath));
         /// <summary>
-        /// This relative path resolves against the current working directory, not against gamePath.
+        /// This path is built on gamePath, not on the current working directory.
         /// </summary>
-        public static string dosboxPath = @"..\DOSBox\dosbox.exe";
+        public static string dosboxPath = gamePath + @"\..\DOSBox\dosbox.exe";
         static void Main(string[] args)
         {
             if (File.Exists(gamePath + @"\dosbox.conf"))
