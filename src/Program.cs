@@ -8,7 +8,7 @@ namespace DOSBoxLauncher
 {
     class Program
     {
-        public static string assembPath = new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
+        public static string assembPath = new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
         /// <summary>
         /// AbsolutePath keeps URI escaping, so spaces come back as %20 and are turned back into
         /// spaces here, along with every other escape sequence.
